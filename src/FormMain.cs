@@ -49,7 +49,23 @@ namespace _250Hz
 		/// </summary>
 		private void itCom_IntervallElapsed(object sender, EventArgs e)
 		{
-			sp.Write("Test");
+			try
+			{
+				sp.Write("Test");
+			}
+			catch (Exception ex)
+			{
+				// Gerät entfernt: auf dem UI-Thread ausschalten
+				BeginInvoke(new Action(() => PortFehler(ex)));
+			}
+		}
+
+		// Schaltet aus und meldet, warum der Port nicht geht (belegt oder entfernt)
+		private void PortFehler(Exception ex)
+		{
+			if (!cB_EinAus.Checked) return;
+			cB_EinAus.Checked = false;
+			MessageBox.Show(sp.PortName + ": " + ex.Message, Program.ProgName, MessageBoxButtons.OK, MessageBoxIcon.Error);
 		}
 
 		private void tFormUpdate_Tick(object sender, EventArgs e)
@@ -85,7 +101,15 @@ namespace _250Hz
 				cB_ComPort.Enabled = false;
 				// The port opens before the timer starts, and the timer stops and joins its thread
 				// before the port closes, so no write reaches a closed port.
-				sp.Open();
+				try
+				{
+					sp.Open();
+				}
+				catch (Exception ex)
+				{
+					PortFehler(ex);
+					return;
+				}
 				itCom.Start();
 			}
 			else

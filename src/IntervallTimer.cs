@@ -195,8 +195,7 @@ namespace _250Hz
 				FPS = Stopwatch.Frequency / TS;
 				// Event rufen mit Zeitmessung
 				ZeitOffset = IntGen.ElapstTime;
-				if (IntervallElapsed != null)
-					IntervallElapsed.Invoke(this, EventArgs.Empty);	// Eventaufruf
+				IntervallElapsed?.Invoke(this, EventArgs.Empty);	// Eventaufruf
 				long TempEventTime = IntGen.ElapstTime - ZeitOffset;
 				AktEventZeit = TempEventTime;
 				if (TempEventTime < MinEventZeit)

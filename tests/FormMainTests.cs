@@ -96,6 +96,39 @@ namespace _250Hz.Tests
 		}
 
 		[Fact]
+		public void EinAus_NochmalsEinUndGeraetEntfernt()
+		{
+			using (FormMain form = Starten())
+			using (System.Windows.Forms.Timer meldung = new System.Windows.Forms.Timer())
+			{
+				int meldungen = 0;
+				meldung.Tick += (s, e) =>
+				{
+					foreach (Form f in Application.OpenForms.Cast<Form>().Where(offen => offen != form).ToList())
+					{
+						meldungen++;
+						f.Close();
+					}
+				};
+				meldung.Start();
+				CheckBox einAus = (CheckBox)form.Controls["cB_EinAus"];
+				einAus.Checked = false;
+				einAus.Checked = true;
+				Warten(300);
+				Assert.True(einAus.Checked);
+				// Während des Sendens entfernt, dann nochmals eingeschaltet.
+				Process.Start("kill", Geraet.Id.ToString()).WaitForExit();
+				Geraet.WaitForExit();
+				Warten(500);
+				Assert.False(einAus.Checked);
+				einAus.Checked = true;
+				Assert.False(einAus.Checked);
+				Assert.True(form.Controls["cB_ComPort"].Enabled);
+				Assert.Equal(2, meldungen);
+			}
+		}
+
+		[Fact]
 		public void Anzeige_ZeigtRateUndZeiten()
 		{
 			using (FormMain form = Starten())
