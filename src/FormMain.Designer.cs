@@ -42,7 +42,7 @@ namespace _250Hz
 			this.label4 = new System.Windows.Forms.Label();
 			this.label3 = new System.Windows.Forms.Label();
 			this.label2 = new System.Windows.Forms.Label();
-			this.laben1 = new System.Windows.Forms.Label();
+			this.label6 = new System.Windows.Forms.Label();
 			this.lb_Info_MaxStartIntervZeit = new System.Windows.Forms.Label();
 			this.lb_Info_Zeituberschreitung = new System.Windows.Forms.Label();
 			this.lb_Info_MaxEventZeit = new System.Windows.Forms.Label();
@@ -158,14 +158,14 @@ namespace _250Hz
 			this.label2.Text = "Akt Event ms";
 			this.label2.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			// 
-			// laben1
+			// label6
 			// 
-			this.laben1.Location = new System.Drawing.Point(22, 62);
-			this.laben1.Name = "laben1";
-			this.laben1.Size = new System.Drawing.Size(107, 13);
-			this.laben1.TabIndex = 61;
-			this.laben1.Text = "Min Event ms";
-			this.laben1.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+			this.label6.Location = new System.Drawing.Point(22, 62);
+			this.label6.Name = "label6";
+			this.label6.Size = new System.Drawing.Size(107, 13);
+			this.label6.TabIndex = 61;
+			this.label6.Text = "Min Event ms";
+			this.label6.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			// 
 			// lb_Info_MaxStartIntervZeit
 			// 
@@ -268,7 +268,7 @@ namespace _250Hz
 			this.Controls.Add(this.label4);
 			this.Controls.Add(this.label3);
 			this.Controls.Add(this.label2);
-			this.Controls.Add(this.laben1);
+			this.Controls.Add(this.label6);
 			this.Controls.Add(this.lb_Info_MaxStartIntervZeit);
 			this.Controls.Add(this.lb_Info_Zeituberschreitung);
 			this.Controls.Add(this.lb_Info_MaxEventZeit);
@@ -299,7 +299,7 @@ namespace _250Hz
 		private Label label4;
 		private Label label3;
 		private Label label2;
-		private Label laben1;
+		private Label label6;
 		private Label lb_Info_MaxStartIntervZeit;
 		private Label lb_Info_Zeituberschreitung;
 		private Label lb_Info_MaxEventZeit;
