@@ -150,7 +150,7 @@ namespace _250Hz
 			long ZeitOffsetOld = 0;
 			long SystemTimeOld = Stopwatch.GetTimestamp();
 			IntGen.ResetIntervall();
-			long GCTimerSec = 0;
+			long GCTimerMs = 0;
 			bool First = true;
 			while (!StoppThreadW) {
 				if (!First)
@@ -175,10 +175,10 @@ namespace _250Hz
 					}
 				}
 				// Garbage Collector aller 5 Sekunden anstoßen
-				long GCCurrentTimerSec = Stopwatch.GetTimestamp() * 1000 / Stopwatch.Frequency;
-				if (GCCurrentTimerSec > GCTimerSec + 5000)
+				long GCCurrentTimerMs = Stopwatch.GetTimestamp() * 1000 / Stopwatch.Frequency;
+				if (GCCurrentTimerMs > GCTimerMs + 5000)
 				{
-					GCTimerSec = GCCurrentTimerSec;
+					GCTimerMs = GCCurrentTimerMs;
 					GC.Collect(0, GCCollectionMode.Forced);
 				}
 				IntGen.WaitForIntervall(); // Warten bis Timeout
